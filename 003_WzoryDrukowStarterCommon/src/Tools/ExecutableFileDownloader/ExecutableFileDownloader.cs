@@ -52,7 +52,7 @@ namespace WzoryDrukowStarterCommon.Tools.ExecutableFileDownloader
         public DownloadProgress DownloadProgress
         {
             get { return downloadProgress; }
-            private set { SetProperty(ref downloadProgress, value); }
+            private set { SetProperty(ref downloadProgress, value, nameof(DownloadProgress)); }
         }
 
         protected ExecutableFileDownloader(ExecutableFileDownloaderConfiguration executableFileDownloaderConfiguration, ApplicationConfiguration applicationConfiguration, PauseExecuter.PauseExecuter pauseExecuter)

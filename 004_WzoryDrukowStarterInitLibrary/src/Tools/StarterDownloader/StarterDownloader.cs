@@ -72,7 +72,7 @@ namespace WzoryDrukowStarterInitLibrary.Tools.StarterDownloader
                 this.Working = true;
                 this.Downloading = true;
                 
-                if (updateInfo == null)
+                if ((object)updateInfo == null)
                 {
                     result = new Status(false, StarterTexts.NoUpdateInfoError);
                 }

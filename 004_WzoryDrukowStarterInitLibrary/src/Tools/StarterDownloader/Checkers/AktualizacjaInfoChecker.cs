@@ -19,15 +19,15 @@ namespace WzoryDrukowStarterInitLibrary.Tools.StarterDownloader.Checkers
         {
             // Checks run in this order and stop at the first gap, so the message names only the
             // first missing item. Init must exist, but none of its fields are checked here.
-            if (aktualizacjaInfo == null)
+            if ((object)aktualizacjaInfo == null)
             {
                 return new Status(false, AktualizacjaInfoTexts.NoAktualizacjaInfo);
             }
-            if (aktualizacjaInfo.Init == null)
+            if ((object)aktualizacjaInfo.Init == null)
             {
                 return new Status(false, AktualizacjaInfoTexts.NoAktualizacjaInfoInit);
             }
-            if (aktualizacjaInfo.Core == null)
+            if ((object)aktualizacjaInfo.Core == null)
             {
                 return new Status(false, AktualizacjaInfoTexts.NoAktualizacjaInfoCore);
             }
@@ -53,9 +53,9 @@ namespace WzoryDrukowStarterInitLibrary.Tools.StarterDownloader.Checkers
         {
             #region initialization
 	        // Only Init is required here, so info without Core can still report an update.
-	        if (aktualizacjaInfo == null) {
+	        if ((object)aktualizacjaInfo == null) {
                 return new Status(false, AktualizacjaInfoTexts.NoAktualizacjaInfoOnUpdate); }
-            if (aktualizacjaInfo.Init == null) {
+            if ((object)aktualizacjaInfo.Init == null) {
                 return new Status(false, AktualizacjaInfoTexts.NoAktualizacjaInfoInitOnUpdate); }
             #endregion
             // The running program's version comes from the entry assembly, not from this library.
