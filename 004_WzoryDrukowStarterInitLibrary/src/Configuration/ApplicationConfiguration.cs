@@ -73,6 +73,13 @@ namespace WzoryDrukowStarterInitLibrary.Configuration
 		{
 			get
 			{
+				// An address set in the environment variable of the same name takes precedence.
+				string address = System.Environment.GetEnvironmentVariable(nameof(AktualizacjaInfoXmlAddress));
+				if (!string.IsNullOrEmpty(address))
+				{
+					return address;
+				}
+
 				// The production and test addresses differ only in the extra test/ folder, so this
 				// flag alone decides which description file is addressed.
 				if (!commonConfiguration.TestConfiguration)

@@ -104,7 +104,7 @@ namespace WzoryDrukowStarterInitLibrary.Tools.StarterDownloader.Entities
 			// Computed once, here. It is true only when AktualizacjaInfo, its Init and a non-blank
 			// Init.Sciezka are all present, so a whitespace-only path counts as nothing to
 			// download.
-			CanInitBeDownloaded = AktualizacjaInfo != null && AktualizacjaInfo.Init != null && !string.IsNullOrWhiteSpace(AktualizacjaInfo.Init.Sciezka);
+			CanInitBeDownloaded = (object)AktualizacjaInfo != null && (object)AktualizacjaInfo.Init != null && !string.IsNullOrWhiteSpace(AktualizacjaInfo.Init.Sciezka);
 		}
 
 		/// <summary>
