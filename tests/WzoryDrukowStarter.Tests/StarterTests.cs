@@ -68,8 +68,7 @@ namespace WzoryDrukowStarter.Tests
             Assert.Equal("CORE_RUN_BY_INIT", temp.InstallerArguments());
             string stored = Assert.Single(temp.StarterFiles());
 
-            string otherHash = Path.Combine(temp.StarterFolder, "WzoryDrukowStarterCore_other.exe");
-            System.IO.File.WriteAllText(otherHash, "inny plik");
+            File.WriteAllText(Path.Combine(temp.StarterFolder, "WzoryDrukowStarterCore_other.exe"), "inny plik");
             Status second = await Run();
 
             Assert.True(second.Success, second.Details);
