@@ -44,11 +44,8 @@ namespace WzoryDrukowStarterCommon.Tools.ExecutableFileRunner
                                  : runByInit ? ProcessParameters.CORE_RUN_BY_INIT.ToString()
                                  : string.Empty;
 
-                using (Process process = Process.Start(new ProcessStartInfo(filePath, arguments) { UseShellExecute = false }))
-                {
-                    if (process == null)
-                        return new Status(false, executableFileDownloaderConfiguration.ExecutableFileRunFailedMessage);
-                }
+                // Without the shell, Process.Start either starts the process or throws.
+                Process.Start(new ProcessStartInfo(filePath, arguments) { UseShellExecute = false }).Dispose();
 
                 return new Status(true, drukiInstaller ? FileTexts.DrukiNordazoInstallerStarted : executableFileDownloaderConfiguration.ExecutableFileRunMessage);
             }
