@@ -26,6 +26,17 @@ namespace WzoryDrukowStarter.Tests
         }
 
         [Fact]
+        public void DownloadProgress_OrdersByTheFirstValueThatDiffers()
+        {
+            var fewerBytesOfMore = new DownloadProgress(false, 40, 200);
+            var moreBytesOfFewer = new DownloadProgress(false, 50, 100);
+
+            Assert.True(fewerBytesOfMore < moreBytesOfFewer);
+            Assert.False(moreBytesOfFewer < fewerBytesOfMore);
+            Assert.True(new DownloadProgress(false, 50, 100) < new DownloadProgress(false, 50, 200));
+        }
+
+        [Fact]
         public void SizeWithUnitTools_WritesKilobytesInPolish()
         {
             Assert.Equal("1,50 kB", SizeWithUnitTools.ConvertFileSizeFromBytesToAppropriateUnits(1536));

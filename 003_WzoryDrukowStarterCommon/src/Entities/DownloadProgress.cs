@@ -84,7 +84,7 @@ namespace WzoryDrukowStarterCommon.Entities
             }
             else
             {
-                // Any other type throws, also when reached through Equals.
+                // Any other type throws; Equals answers false before reaching here.
                 throw new ArgumentException(ComparerTexts.IncorrectObjectType);
             }
 
@@ -95,20 +95,21 @@ namespace WzoryDrukowStarterCommon.Entities
                 return !IsIndeterminate ? -1 : 1;
             }
 
-            // A smaller value in any field decides before larger ones are checked. For example, 50
-            // of 100 bytes against 40 of 200 gives -1 because ContentSize is smaller.
-            if (DownloadedContentSize < downloadProgress.DownloadedContentSize ||
-                ContentSize < downloadProgress.ContentSize ||
-                Percentage < downloadProgress.Percentage)
+            // The first field that differs decides, in the order below. For example, 50 of 100
+            // bytes against 40 of 200 gives 1 because DownloadedContentSize is larger.
+            if (DownloadedContentSize != downloadProgress.DownloadedContentSize)
             {
-                return -1;
+                return DownloadedContentSize < downloadProgress.DownloadedContentSize ? -1 : 1;
             }
 
-            if (DownloadedContentSize > downloadProgress.DownloadedContentSize ||
-                ContentSize > downloadProgress.ContentSize ||
-                Percentage > downloadProgress.Percentage)
+            if (ContentSize != downloadProgress.ContentSize)
             {
-                return 1;
+                return ContentSize < downloadProgress.ContentSize ? -1 : 1;
+            }
+
+            if (Percentage != downloadProgress.Percentage)
+            {
+                return Percentage < downloadProgress.Percentage ? -1 : 1;
             }
 
             // Zero only when all three values and IsIndeterminate match, which Equals and the
@@ -119,7 +120,7 @@ namespace WzoryDrukowStarterCommon.Entities
         /// <inheritdoc />
         public override bool Equals(object obj)
         {
-            return CompareTo(obj) == 0;
+            return obj is DownloadProgress && CompareTo(obj) == 0;
         }
 
         /// <inheritdoc />

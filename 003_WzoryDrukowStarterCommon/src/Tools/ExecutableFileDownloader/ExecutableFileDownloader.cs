@@ -120,8 +120,8 @@ namespace WzoryDrukowStarterCommon.Tools.ExecutableFileDownloader
 
             try
             {
-                var httpClient = new HttpClient();
-                using (var response = httpClient.GetAsync(setupAppPath, HttpCompletionOption.ResponseHeadersRead).Result)
+                using (var httpClient = new HttpClient())
+                using (var response = await httpClient.GetAsync(setupAppPath, HttpCompletionOption.ResponseHeadersRead, cancellationToken))
                 {
                     response.EnsureSuccessStatusCode();
                     if (response.Content == null)

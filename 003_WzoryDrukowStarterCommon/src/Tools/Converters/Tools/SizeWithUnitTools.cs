@@ -9,19 +9,19 @@ namespace WzoryDrukowStarterCommon.Tools.Converters.Tools
 
         public static string ConvertFileSizeFromBytesToAppropriateUnits(long fileSize)
         {
-            if (fileSize >= 1_000_000_000) // GB
+            if (fileSize >= 1_073_741_824) // GB
             {
                 return ConvertFileSizeFromBytesToAppropriateUnits(Math.Round(fileSize / 1073741824m, Precision),
                                                                   Precision, "GB");
             }
 
-            if (fileSize >= 1_000_000) // MB
+            if (fileSize >= 1_048_576) // MB
             {
                 return ConvertFileSizeFromBytesToAppropriateUnits(Math.Round(fileSize / 1048576m, Precision),
                                                                   Precision, "MB");
             }
 
-            if (fileSize >= 1_000) // kB
+            if (fileSize >= 1_024) // kB
             {
                 return ConvertFileSizeFromBytesToAppropriateUnits(Math.Round(fileSize / 1024m, Precision),
                                                                   Precision, "kB");

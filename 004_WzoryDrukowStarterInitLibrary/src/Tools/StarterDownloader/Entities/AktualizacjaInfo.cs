@@ -58,7 +58,7 @@ namespace WzoryDrukowStarterInitLibrary.Tools.StarterDownloader.Entities
 
         public override bool Equals(object obj)
         {
-            return this.CompareTo(obj) == 0;
+            return obj is AktualizacjaInfo && this.CompareTo(obj) == 0;
         }
 
         /// <summary>

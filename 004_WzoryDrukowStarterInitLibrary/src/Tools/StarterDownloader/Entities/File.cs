@@ -45,7 +45,7 @@ namespace WzoryDrukowStarterInitLibrary.Tools.StarterDownloader.Entities
 
         public override bool Equals(object obj)
         {
-            return this.CompareTo(obj) == 0;
+            return obj is File && this.CompareTo(obj) == 0;
         }
 
         /// <summary>

@@ -83,7 +83,7 @@ namespace WzoryDrukowStarterInitLibrary.Tools.StarterDownloader.Entities
 
         public override bool Equals(object obj)
         {
-            return this.CompareTo(obj) == 0;
+            return obj is VersionBase && this.CompareTo(obj) == 0;
         }
 
         public override int GetHashCode()
