@@ -1,3 +1,4 @@
+using StatusOperacji;
 using WzoryDrukowStarterInitLibrary.Texts;
 using WzoryDrukowStarterInitLibrary.Tools.StarterDownloader.Checkers;
 using WzoryDrukowStarterInitLibrary.Tools.StarterDownloader.Entities;
@@ -42,6 +43,20 @@ namespace WzoryDrukowStarter.Tests
             status = AktualizacjaInfoChecker.CheckAktualizacjaInfo(blankSkrot);
             Assert.False(status.Success);
             Assert.Equal(AktualizacjaInfoTexts.NoAktualizacjaInfoCoreShort, status.Message);
+        }
+
+        [Fact]
+        public void InitUpdateRequired_NamesTheMissingItem()
+        {
+            Assert.Equal(AktualizacjaInfoTexts.NoAktualizacjaInfoOnUpdate, AktualizacjaInfoChecker.InitUpdateRequired(null).Message);
+            Assert.Equal(AktualizacjaInfoTexts.NoAktualizacjaInfoInitOnUpdate, AktualizacjaInfoChecker.InitUpdateRequired(new AktualizacjaInfo()).Message);
+        }
+
+        [Fact]
+        public void UpdateInfo_WithoutAktualizacjaInfo_ComparesBelowOneWithIt()
+        {
+            Assert.Equal(new UpdateInfo(false, "Błąd"), new UpdateInfo(false, "Błąd"));
+            Assert.True(new UpdateInfo(true, string.Empty, string.Empty) < new UpdateInfo(new Status(true), Complete(), false));
         }
     }
 }

@@ -72,7 +72,7 @@ namespace WzoryDrukowStarterInitLibrary.Tools.StarterDownloader
                 this.Working = true;
                 this.Downloading = true;
                 
-                if ((object)updateInfo == null)
+                if (updateInfo == null)
                 {
                     result = new Status(false, StarterTexts.NoUpdateInfoError);
                 }
@@ -219,7 +219,7 @@ namespace WzoryDrukowStarterInitLibrary.Tools.StarterDownloader
                     
                     try
                     {
-                        var sha256 = SHA256.Create();
+                        using var sha256 = SHA256.Create();
                         
                         // Stays this failure when no file has both the prefix and the expected
                         // hash.
@@ -243,7 +243,7 @@ namespace WzoryDrukowStarterInitLibrary.Tools.StarterDownloader
                                     {
                                         string fileHashHex;
 
-                                        using (var fileStream = new FileStream(file.FullName, FileMode.Open) { Position = 0 })
+                                        using (var fileStream = new FileStream(file.FullName, FileMode.Open, FileAccess.Read) { Position = 0 })
                                         {
                                             // BitConverter gives uppercase pairs joined by dashes,
                                             // e.g. "0A-FF", which becomes "0AFF". string.Equals is

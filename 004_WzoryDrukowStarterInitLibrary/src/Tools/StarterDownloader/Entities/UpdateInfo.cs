@@ -165,7 +165,13 @@ namespace WzoryDrukowStarterInitLibrary.Tools.StarterDownloader.Entities
 			}
 
 			// This is reached only when Success, Message and Details all match. InitUpdateRequired
-			// and CanInitBeDownloaded play no part in the ordering.
+			// and CanInitBeDownloaded play no part in the ordering. A missing AktualizacjaInfo
+			// ranks below a present one.
+			if ((object)AktualizacjaInfo == null)
+			{
+				return (object)obiektZewnetrzny.AktualizacjaInfo == null ? 0 : -1;
+			}
+
 			return AktualizacjaInfo.CompareTo(obiektZewnetrzny.AktualizacjaInfo);
 		}
 
@@ -178,9 +184,9 @@ namespace WzoryDrukowStarterInitLibrary.Tools.StarterDownloader.Entities
 		/// <returns><c>true</c> gdy obiekty są sobie równe, <c>false</c> gdy obiekty nie są sobie równe.</returns>
 		public override bool Equals(object obj)
 		{
-			// Equality follows CompareTo, so null gives false, while an object of another type
-			// raises ArgumentException instead of returning false.
-			return CompareTo(obj) == 0;
+			// Equality follows CompareTo, so null gives false, and an object of another type gives
+			// false before CompareTo could raise ArgumentException.
+			return obj is UpdateInfo && CompareTo(obj) == 0;
 		}
 
 		/// <summary>
@@ -189,12 +195,11 @@ namespace WzoryDrukowStarterInitLibrary.Tools.StarterDownloader.Entities
 		/// <returns>Wartość liczby skrótu.</returns>
 		public override int GetHashCode()
 		{
-			// Fields are folded with seed 17 and multiplier 23, and null references add 0. For
-			// example, a successful result starts at 17*23 + 1 = 392, then 392*23 = 9016 before
-			// the hash of Message is added.
-			return (((((unchecked(17 * 23) + Success.GetHashCode()) * 23 + (Message?.GetHashCode() ?? 0))
-				* 23 + (Details?.GetHashCode() ?? 0)) * 23 + (AktualizacjaInfo?.GetHashCode() ?? 0)) * 23
-				+ InitUpdateRequired.GetHashCode()) * 23 + CanInitBeDownloaded.GetHashCode();
+			// The fields that CompareTo compares are folded with seed 17 and multiplier 23, and null
+			// references add 0. For example, a successful result starts at 17*23 + 1 = 392, then
+			// 392*23 = 9016 before the hash of Message is added.
+			return (((unchecked(17 * 23) + Success.GetHashCode()) * 23 + (Message?.GetHashCode() ?? 0))
+				* 23 + (Details?.GetHashCode() ?? 0)) * 23 + (AktualizacjaInfo?.GetHashCode() ?? 0);
 		}
 
 		/// <summary>
@@ -242,7 +247,7 @@ namespace WzoryDrukowStarterInitLibrary.Tools.StarterDownloader.Entities
 		/// <param name="n2">Obiekt, który będzie sprawdzany czy jest inny, od obiektu z którym się porównuje.</param>
 		/// <returns><c>true</c> gdy obiekt jest inny, <c>false</c> gdy obiekt jest równy obiektowi,
 		/// z którym się porównuje.</returns>
-		public static bool operator !=(UpdateInfo n1, UpdateInfo n2) => n1.CompareTo(n2) != 0;
+		public static bool operator !=(UpdateInfo n1, UpdateInfo n2) => (object)n1 == null ? (object)n2 != null : n1.CompareTo(n2) != 0;
 
 		/// <summary>
 		/// Operator sprawdzający czy obiekt jest równy.
@@ -251,7 +256,7 @@ namespace WzoryDrukowStarterInitLibrary.Tools.StarterDownloader.Entities
 		/// <param name="n2">Obiekt, który będzie sprawdzany czy jest równy, obiektowi z którym się porównuje.</param>
 		/// <returns><c>true</c> gdy obiekt jest równy, <c>false</c> gdy obiekt jest inny od obiektu,
 		/// z którym się porównuje.</returns>
-		public static bool operator ==(UpdateInfo n1, UpdateInfo n2) => n1.CompareTo(n2) == 0;
+		public static bool operator ==(UpdateInfo n1, UpdateInfo n2) => (object)n1 == null ? (object)n2 == null : n1.CompareTo(n2) == 0;
 
 		#endregion
 	}
