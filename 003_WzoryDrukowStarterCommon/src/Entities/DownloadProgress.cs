@@ -130,7 +130,7 @@ namespace WzoryDrukowStarterCommon.Entities
             {
                 // Percentage is left out because it is derived from the hashed fields, so equal
                 // instances still hash alike.
-                int hash = (int) 17;
+                int hash = 17;
 
                 hash = hash * 23 + IsIndeterminate.GetHashCode();
                 hash = hash * 23 + DownloadedContentSize.GetHashCode();

@@ -2,6 +2,7 @@ using System;
 using System.Globalization;
 using System.Windows;
 using System.Windows.Data;
+using WzoryDrukowStarterCommon.Texts;
 
 namespace WzoryDrukowStarterCommon.Tools.Converters
 {
@@ -14,7 +15,7 @@ namespace WzoryDrukowStarterCommon.Tools.Converters
                 return Visibility.Hidden;
 
             if (value is not bool)
-                throw new ArgumentException("Przekazano niepoprawną wartość do\u00A0konwersji.");
+                throw new ArgumentException(ConverterTexts.IncorrectValue);
 
             bool visible = (bool) value;
 
@@ -33,7 +34,7 @@ namespace WzoryDrukowStarterCommon.Tools.Converters
                 return Visibility.Hidden;
 
             if(value is not Visibility)
-                throw new ArgumentException("Przekazano niepoprawną wartość do\u00A0konwersji.");
+                throw new ArgumentException(ConverterTexts.IncorrectValue);
 
             bool visible = (Visibility) value == Visibility.Visible;
 

@@ -2,6 +2,7 @@ using System;
 using System.Globalization;
 using System.Windows.Data;
 using WzoryDrukowStarterCommon.Tools.Converters.Tools;
+using WzoryDrukowStarterCommon.Texts;
 
 namespace WzoryDrukowStarterCommon.Tools.Converters
 {
@@ -13,7 +14,7 @@ namespace WzoryDrukowStarterCommon.Tools.Converters
                 throw new ArgumentNullException(nameof(values));
 
             if (values.Length != 4)
-                throw new ArgumentException("Przekazano niepoprawną ilość parametrów do\u00A0konwersji.");
+                throw new ArgumentException(ConverterTexts.IncorrectValueCount);
 
             object value;
 
@@ -22,14 +23,14 @@ namespace WzoryDrukowStarterCommon.Tools.Converters
             if (value is bool boolValue)
                 isIndeterminate = boolValue;
             else
-                throw new ArgumentException("Przekazano niepoprawny typ parametru do\u00A0konwersji.");
+                throw new ArgumentException(ConverterTexts.IncorrectValueType);
 
             value = values[1];
             long downloadedContentSize;
             if (value is long longValue)
                 downloadedContentSize = longValue;
             else
-                throw new ArgumentException("Przekazano niepoprawny typ parametru do\u00A0konwersji.");
+                throw new ArgumentException(ConverterTexts.IncorrectValueType);
 
             if (isIndeterminate)
                 return SizeWithUnitTools.ConvertFileSizeFromBytesToAppropriateUnits(downloadedContentSize);
@@ -39,14 +40,14 @@ namespace WzoryDrukowStarterCommon.Tools.Converters
             if (value is long longValue2)
                 contentSize = longValue2;
             else
-                throw new ArgumentException("Przekazano niepoprawny typ parametru do\u00A0konwersji.");
+                throw new ArgumentException(ConverterTexts.IncorrectValueType);
 
             value = values[3];
             decimal percentageOfDownload;
             if (value is decimal decimalValue)
                 percentageOfDownload = decimalValue;
             else
-                throw new ArgumentException("Przekazano niepoprawny typ parametru do\u00A0konwersji.");
+                throw new ArgumentException(ConverterTexts.IncorrectValueType);
 
             return $"{SizeWithUnitTools.ConvertDecimalToString(percentageOfDownload)}% ({SizeWithUnitTools.ConvertFileSizeFromBytesToAppropriateUnits(downloadedContentSize)}/{SizeWithUnitTools.ConvertFileSizeFromBytesToAppropriateUnits(contentSize)})";
         }

@@ -2,6 +2,7 @@ using System;
 using System.Globalization;
 using System.Windows.Data;
 using WzoryDrukowStarterCommon.Tools.Converters.Tools;
+using WzoryDrukowStarterCommon.Texts;
 
 namespace WzoryDrukowStarterCommon.Tools.Converters
 {
@@ -14,7 +15,7 @@ namespace WzoryDrukowStarterCommon.Tools.Converters
                 throw new ArgumentNullException(nameof(value));
 
             if (value is not long)
-                throw new ArgumentException("Przekazano niepoprawną wartość do\u00A0konwersji.");
+                throw new ArgumentException(ConverterTexts.IncorrectValue);
 
             if (!long.TryParse(value.ToString(), out var fileSizeInBytes))
                 fileSizeInBytes = 0;

@@ -43,12 +43,12 @@ namespace WzoryDrukowStarterInitLibrary.Tools.StarterDownloader
             {
                 using (WebClient webClient = new WebClient())
                     aktualizacjaInfoXml = webClient.DownloadString(ApplicationConfiguration.GetInstance().AktualizacjaInfoXmlAddress);
-                return new Status(true, "Poprawnie pobrano informację z\u00A0lokalizacją startera.");
+                return new Status(true, StarterTexts.GetAktualizacjaInfoXmlSuccess);
             }
             catch (Exception ex)
             {
                 aktualizacjaInfoXml = null;
-                return new Status(false, "W trakcie pobierania informacji z\u00A0lokalizacją startera wystąpił błąd.", ex.ErrorInfo());
+                return new Status(false, StarterTexts.GetAktualizacjaInfoXmlError, ex.ErrorInfo());
             }
         }
 
@@ -59,12 +59,12 @@ namespace WzoryDrukowStarterInitLibrary.Tools.StarterDownloader
                 XmlSerializer xmlSerializer = new XmlSerializer(typeof(AktualizacjaInfo));
                 using (TextReader textReader = new StringReader(xmlUpdateInfo))
                     aktualizacjaInfo = (AktualizacjaInfo)xmlSerializer.Deserialize(textReader);
-                return new Status(true, "Poprawnie zinterpretowano informację z lokalizacją startera.");
+                return new Status(true, StarterTexts.AktualizacjaInfoDeserializationSuccess);
             }
             catch (Exception ex)
             {
                 aktualizacjaInfo = null;
-                return new Status(false, "W trakcie interpretowania informacji z\u00A0lokalizacją startera wystąpił błąd.", ex.ErrorInfo());
+                return new Status(false, StarterTexts.AktualizacjaInfoDeserializationError, ex.ErrorInfo());
             }
         }
     }

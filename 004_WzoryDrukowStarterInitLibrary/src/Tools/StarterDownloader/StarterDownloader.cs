@@ -211,7 +211,7 @@ namespace WzoryDrukowStarterInitLibrary.Tools.StarterDownloader
                 
                 if (executableFiles == null || !executableFiles.Any())
                 {
-                    result = new Status(false, "Brak istniejącego pliku startera.");
+                    result = new Status(false, StarterTexts.StarterFileNotFound);
                 }
                 else
                 {
@@ -223,7 +223,7 @@ namespace WzoryDrukowStarterInitLibrary.Tools.StarterDownloader
                         
                         // Stays this failure when no file has both the prefix and the expected
                         // hash.
-                        var runResult = new Status(false, "Brak istniejącego pliku startera.");
+                        var runResult = new Status(false, StarterTexts.StarterFileNotFound);
                         
                         foreach (var file in executableFiles)
                         {
@@ -276,14 +276,14 @@ namespace WzoryDrukowStarterInitLibrary.Tools.StarterDownloader
                     }
                     catch
                     {
-                        result = new Status(false, "Nie udało się uruchomić istniejącego pliku startera.");
+                        result = new Status(false, StarterTexts.StarterFileRunFailed);
                     }
 
                 }
             }
             catch
             {
-                result = new Status(false, "Nie udało się uruchomić istniejącego pliku startera.");
+                result = new Status(false, StarterTexts.StarterFileRunFailed);
             }
 
             return result;

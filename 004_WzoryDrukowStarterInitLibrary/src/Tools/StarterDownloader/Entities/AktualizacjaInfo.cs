@@ -1,6 +1,7 @@
 namespace WzoryDrukowStarterInitLibrary.Tools.StarterDownloader.Entities
 {
     using System;
+    using WzoryDrukowStarterCommon.Texts;
 
     /// <summary>
     /// Orders by Init first, then Core. A missing entry sorts before a present one, and two missing
@@ -19,9 +20,9 @@ namespace WzoryDrukowStarterInitLibrary.Tools.StarterDownloader.Entities
                 return 1;
             }
 
-            if (!(obj is AktualizacjaInfo aktualizacjaWynik))
+            if (!(obj is AktualizacjaInfo aktualizacjaInfo))
             {
-                throw new ArgumentException("Niewłaściwy typ obiektu do\u00A0porównania.");
+                throw new ArgumentException(ComparerTexts.IncorrectObjectType);
             }
 
             // The cast to object forces a reference check. File's overloaded != would call
@@ -29,26 +30,26 @@ namespace WzoryDrukowStarterInitLibrary.Tools.StarterDownloader.Entities
             if ((object)this.Init != null)
             {
                 // When the other Init is null, File.CompareTo returns 1.
-                var wersjaInitCompare = this.Init.CompareTo(aktualizacjaWynik.Init);
+                var wersjaInitCompare = this.Init.CompareTo(aktualizacjaInfo.Init);
                 if (wersjaInitCompare != 0)
                 {
                     return wersjaInitCompare;
                 }
             }
-            else if ((object)aktualizacjaWynik.Init != null)
+            else if ((object)aktualizacjaInfo.Init != null)
             {
                 return -1;
             }
 
             if ((object)this.Core != null)
             {
-                var wersjaCoreCompare = this.Core.CompareTo(aktualizacjaWynik.Core);
+                var wersjaCoreCompare = this.Core.CompareTo(aktualizacjaInfo.Core);
                 if (wersjaCoreCompare != 0)
                 {
                     return wersjaCoreCompare;
                 }
             }
-            else if ((object)aktualizacjaWynik.Core != null)
+            else if ((object)aktualizacjaInfo.Core != null)
             {
                 return -1;
             }

@@ -1,6 +1,7 @@
 namespace WzoryDrukowStarterInitLibrary.Tools.StarterDownloader.Entities
 {
     using System;
+    using WzoryDrukowStarterCommon.Texts;
 
     /// <summary>
     /// Orders by Sciezka, then Skrot, then version. string.Compare is culture-sensitive and puts
@@ -16,31 +17,31 @@ namespace WzoryDrukowStarterInitLibrary.Tools.StarterDownloader.Entities
         /// Hides VersionBase.CompareTo rather than overriding it. A call through a VersionBase or
         /// IComparable reference compares versions only.
         /// </summary>
-        public int CompareTo(object obj)
+        public new int CompareTo(object obj)
         {
             if (obj == null)
             {
                 return 1;
             }
 
-            if (!(obj is File compareStronaDaneOzwScalone))
+            if (!(obj is File file))
             {
-                throw new ArgumentException("Niewłaściwy typ obiektu do\u00A0porównania.");
+                throw new ArgumentException(ComparerTexts.IncorrectObjectType);
             }
             
-            var sciezkaCompare = string.Compare(this.Sciezka, compareStronaDaneOzwScalone.Sciezka);
+            var sciezkaCompare = string.Compare(this.Sciezka, file.Sciezka);
             if (sciezkaCompare != 0)
             {
                 return sciezkaCompare;
             }
 
-            var skrotCompare = string.Compare(this.Skrot, compareStronaDaneOzwScalone.Skrot);
+            var skrotCompare = string.Compare(this.Skrot, file.Skrot);
             if (skrotCompare != 0)
             {
                 return skrotCompare;
             }
 
-            return base.CompareTo(compareStronaDaneOzwScalone);
+            return base.CompareTo(file);
         }
 
         public override bool Equals(object obj)

@@ -2,6 +2,8 @@ using System;
 
 using StatusOperacji;
 
+using WzoryDrukowStarterCommon.Texts;
+
 
 namespace WzoryDrukowStarterInitLibrary.Tools.StarterDownloader.Entities
 {
@@ -127,11 +129,9 @@ namespace WzoryDrukowStarterInitLibrary.Tools.StarterDownloader.Entities
 			// ArgumentException.
 			UpdateInfo obiektZewnetrzny = obj as UpdateInfo;
 
-			// The cast to object forces a plain reference check. The overloaded == would call
-			// CompareTo on the null reference and throw.
-			if ((object)obiektZewnetrzny == null)
+			if (obiektZewnetrzny == null)
 			{
-				throw new ArgumentException("Niewłaściwy typ obiektu do\u00A0porównania.");
+				throw new ArgumentException(ComparerTexts.IncorrectObjectType);
 			}
 
 			// Successful results rank above failed ones before any text is compared.

@@ -1,6 +1,7 @@
 namespace WzoryDrukowStarterInitLibrary.Tools.StarterDownloader.Entities
 {
     using System;
+    using WzoryDrukowStarterCommon.Texts;
 
     /// <summary>
     /// Compares Major, Minor, Build and Revision in that order. The first field that differs
@@ -35,7 +36,7 @@ namespace WzoryDrukowStarterInitLibrary.Tools.StarterDownloader.Entities
 
             if (!(obj is VersionBase versionBase))
             {
-                throw new ArgumentException("Niewłaściwy typ obiektu do\u00A0porównania.");
+                throw new ArgumentException(ComparerTexts.IncorrectObjectType);
             }
 
             if (this.Major < versionBase.Major)
